@@ -5,6 +5,8 @@ using System.Windows.Forms;
 
 internal class COM
 {
+	public const byte INTERFACE_TYPE_ETIS_RK = 2;
+	public const byte READ_REGISTER_CMDID = 0xB0;
 	private SPIgen comSPIgen;
 	private FTDI comFTDI;
 	public PwSBCregistersRead PwSBCregsRead;

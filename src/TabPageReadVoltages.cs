@@ -61,7 +61,7 @@ internal class TabPageReadVoltages : TabPage
 			Controls.Add(labelUnits[i]);
 		}
 
-		BackgroundImage = Image.FromFile("IMG\\watermarkEVDERIA1.png");
+		BackgroundImage = Image.FromFile("IMG/watermarkEVDERIA1.png");
 		BackgroundImageLayout = ImageLayout.Stretch;
 		Text = "Voltage monitoring";
 		UseVisualStyleBackColor = true;

@@ -40,7 +40,7 @@ class TabPageWrite : TabPage
             nbGB = GetNbOfGroupBoxes(nbTabPage);
             groupBoxesWrite = new GroupBoxWrite[nbGB]; //All groupboxes in the tabpage
 
-            img = Image.FromFile("IMG\\watermarkEVDERIA2.png");
+            img = Image.FromFile("IMG/watermarkEVDERIA2.png");
             this.BackgroundImage = img;
             this.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -347,7 +347,7 @@ class TabPageWrite : TabPage
         return nb;
     }
 
-    public string ConvertNbToRegName(byte nbTabPage)
+    public static string ConvertNbToRegName(byte nbTabPage)
     {
 
         string name;

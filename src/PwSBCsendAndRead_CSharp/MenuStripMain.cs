@@ -33,11 +33,11 @@ class MenuStripMain 	: MenuStrip
 		//
 		//	Declare fileToolStripMenuItem
 		//
-		Image newFileImg = Image.FromFile(@"IMG\newHS.png");
-		Image openFileImg = Image.FromFile(@"IMG\openHS.png");
-		Image printFileImg = Image.FromFile(@"IMG\printHS.png");
-		Image saveLogFileImg = Image.FromFile(@"IMG\saveHS.png");
-		Image helpImg = Image.FromFile(@"IMG\help.png");
+		Image newFileImg = Image.FromFile(@"IMG/newHS.png");
+		Image openFileImg = Image.FromFile(@"IMG/openHS.png");
+		Image printFileImg = Image.FromFile(@"IMG/printHS.png");
+		Image saveLogFileImg = Image.FromFile(@"IMG/saveHS.png");
+		Image helpImg = Image.FromFile(@"IMG/help.png");
 		newToolStripMenuItem = new ToolStripMenuItem();
 		newToolStripMenuItem.Text = "New";
 		newToolStripMenuItem.Image = newFileImg;
@@ -188,7 +188,7 @@ class MenuStripMain 	: MenuStrip
 	
 	public void AboutToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
 	{
-		const string message = "Help\\hand_written\\about.html";
+		const string message = "Help/hand_written/about.html";
 		try 
 		{
          Process.Start(message);
@@ -205,7 +205,7 @@ class MenuStripMain 	: MenuStrip
 	
 	public void TopicsToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
 	{ 
-		const string message = "Help\\index.htm";
+		const string message = "Help/index.htm";
 		try 
 		{
          Process.Start(message);

@@ -24,8 +24,8 @@ class PanelIntro : Panel
 		//
 		//	Declare button
 		//
-		Image btnImg = Image.FromFile(@"IMG\EVB_scenario400x400.png");
-		Image goodImg = Image.FromFile(@"IMG\EVM_Daughter_PlugIn_GUI_400x400.png");
+		Image btnImg = Image.FromFile(@"IMG/EVB_scenario400x400.png");
+		Image goodImg = Image.FromFile(@"IMG/EVM_Daughter_PlugIn_GUI_400x400.png");
 		buttonEVB = new Button();
 		buttonEVB.Font = new Font("Microsoft Calibri", 28, FontStyle.Bold);
 		buttonEVB.Location = new Point(70,220);

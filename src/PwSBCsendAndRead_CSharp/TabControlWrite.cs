@@ -29,9 +29,9 @@ class TabControlWrite 				: TabControl
 		byte i = 0;
 		for (i=0; i<21; i++)
 		{
-			if (i == 17) tabPageWriteWDLFSR = new TabPageWriteWDLFSR(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG\WD_LFSR.jpg");
-			if (i == 18) tabPageWriteWDanswer = new TabPageWriteSpecial(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG\WD_ANSWER.jpg");
-			if (i == 19) tabPageWriteFSout = new TabPageWriteSpecial(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG\FS_OUT.jpg");
+			if (i == 17) tabPageWriteWDLFSR = new TabPageWriteWDLFSR(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG/WD_LFSR.jpg");
+			if (i == 18) tabPageWriteWDanswer = new TabPageWriteSpecial(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG/WD_ANSWER.jpg");
+			if (i == 19) tabPageWriteFSout = new TabPageWriteSpecial(i, actualNbGroupBoxes, actualNbRadioButtons,@"IMG/FS_OUT.jpg");
 			
 			tabPagesWrite[i] = new TabPageWrite(i, actualNbGroupBoxes, actualNbRadioButtons);
 			

@@ -20,7 +20,7 @@ class TabPageWriteInit : TabPage
 		// TabPageWriteInit
 		//
 		this.Text = "Special Functions";
-		Image groupBoxImg = Image.FromFile(@"IMG\watermarkEVDERIA2.png");
+		Image groupBoxImg = Image.FromFile(@"IMG/watermarkEVDERIA2.png");
 		this.BackgroundImage = groupBoxImg;
 		this.BackgroundImageLayout = ImageLayout.Stretch;
 		this.Controls.Add(groupBoxEVB);

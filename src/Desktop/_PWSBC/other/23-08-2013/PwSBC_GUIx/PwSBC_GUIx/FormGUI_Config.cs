@@ -1,5 +1,6 @@
 internal class GUIconfig
 {
+    public const byte DEVELOPER_MODE_ON = 1;
     //Enabled elements
     private byte developperMode;
     private bool WDwindowDisabled;

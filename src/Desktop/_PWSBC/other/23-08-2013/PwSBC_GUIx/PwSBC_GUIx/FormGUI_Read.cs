@@ -430,7 +430,7 @@ internal class PanelRead : Panel
     }
 
 
-    public string ConvertNbRegToName(int nbRegister)
+    public static string ConvertNbRegToName(int nbRegister)
     {
 
         string nbToName;

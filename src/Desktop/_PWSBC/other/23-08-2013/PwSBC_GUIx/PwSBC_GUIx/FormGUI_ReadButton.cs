@@ -100,7 +100,7 @@ internal class PanelReadButton : Panel
         }
     }
 
-    public byte ConvertNbReadRegisterToAddress(byte nbReg)
+    public static byte ConvertNbReadRegisterToAddress(byte nbReg)
     {
         byte nbRegister;
 

@@ -21,7 +21,7 @@ internal class TabPageRead : TabPage
             panelsRead[i] = new PanelRead((byte)i, nbPage);
         }
 
-        Image backgroundImage = Image.FromFile("IMG\\watermarkEVDERIA1.png");
+        Image backgroundImage = Image.FromFile("IMG/watermarkEVDERIA1.png");
         this.BackgroundImage = backgroundImage;
         this.BackgroundImageLayout = ImageLayout.Stretch;
 
