@@ -101,6 +101,7 @@ class PanelIntro : Panel
 			interfaceType = 2;
 			tabControlRead.tabPageDebug.Enabled = true;
 			tabControlWrite.tabPageWriteInit.groupBoxEVB.Enabled = false;
+			tabControlWrite.tabPageWriteInit.groupBoxEEVB.EEVBconf = comInterface.EEVBconf;
 			panelEdit.Enabled = false;
 			menuStripMain.saveLogToolStripMenuItem.Enabled = false;
 			//disable read temperature checkboxes

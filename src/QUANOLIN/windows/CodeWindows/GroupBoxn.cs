@@ -138,7 +138,7 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxBIN.Text = Convert.ToString(num, 2);                
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("16", 16), (byte)num);
+                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
                 PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
             }
             else
@@ -393,7 +393,7 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxDEC.Text = String.Format("{0:0}", num);
                 textBoxBIN.Text = Convert.ToString(num, 2);
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("16", 16), (byte)num);
+                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
                 PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
             }
             else
@@ -433,7 +433,7 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxDEC.Text = Convert.ToString(num);
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("16", 16), (byte)num);
+                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
                 PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
             }
             else
