@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 
 internal class TabPageDebug : TabPageReadVoltages
 {
@@ -21,7 +20,6 @@ internal class TabPageDebug : TabPageReadVoltages
 		for (int i = 0; i < 8; i++)
 		{
 			labelNames[i].Text = DebugNames[i];
-			labelNames[i].Size = new Size(165, 13);
 			labelUnits[i].Text = "";
 		}
 		labelUnits[7].Text = "ms";

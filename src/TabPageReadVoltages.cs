@@ -30,6 +30,7 @@ internal class TabPageReadVoltages : TabPage
 		labelParameters = new Label[8];
 
 		labelHeader1 = new Label();
+		labelHeader1.AutoSize = true;
 		labelHeader1.Text = "Voltages";
 		labelHeader1.Size = new Size(200, 13);
 		labelHeader1.Location = new Point(10, 15);
@@ -37,15 +38,18 @@ internal class TabPageReadVoltages : TabPage
 		for (int i = 0; i < 8; i++)
 		{
 			labelNames[i] = new Label();
+			labelNames[i].AutoSize = true;
 			labelNames[i].Text = VoltageNames[i];
 			labelNames[i].Size = new Size(100, 13);
 			labelNames[i].Location = new Point(30, top);
 
 			labelParameters[i] = new Label();
+			labelParameters[i].AutoSize = true;
 			labelParameters[i].Size = new Size(80, 13);
 			labelParameters[i].Location = new Point(200, top);
 
 			labelUnits[i] = new Label();
+			labelUnits[i].AutoSize = true;
 			labelUnits[i].Text = (i == 7) ? "°C" : "V";
 			labelUnits[i].Size = new Size(20, 13);
 			labelUnits[i].Location = new Point(300, top);

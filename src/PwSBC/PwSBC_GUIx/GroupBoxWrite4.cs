@@ -26,6 +26,7 @@ class GroupBoxWrite4 : GroupBox
         // labelDEC
         //
         labelDEC = new Label();
+        labelDEC.AutoSize = true;
         labelDEC.Location = new System.Drawing.Point(30, 30);
         labelDEC.Size = new System.Drawing.Size(29, 13);
         labelDEC.Text = "DEC";
@@ -33,6 +34,7 @@ class GroupBoxWrite4 : GroupBox
         // labelHEX
         //
         labelHEX = new Label();
+        labelHEX.AutoSize = true;
         labelHEX.Location = new System.Drawing.Point(30, 55);
         labelHEX.Size = new System.Drawing.Size(29, 13);
         labelHEX.Text = "HEX";
@@ -40,6 +42,7 @@ class GroupBoxWrite4 : GroupBox
         // labelBIN
         //
         labelBIN = new Label();
+        labelBIN.AutoSize = true;
         labelBIN.Location = new System.Drawing.Point(30, 80);
         labelBIN.Size = new System.Drawing.Size(29, 13);
         labelBIN.Text = "BIN";
