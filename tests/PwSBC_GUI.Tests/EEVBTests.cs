@@ -141,6 +141,23 @@ public class EEVBTests
 	}
 
 	[Fact]
+	public void FsOutComesFromAManualLfsr()
+	{
+		FormMain form = Gui.StartKit("KIT3390xxEEVB");
+		TabPageWriteSpecial fsOut = form.tabControlWrite.tabPageWriteFSout;
+		form.tabControlWrite.SelectedTab = fsOut;
+		fsOut.groupBoxWrite3.radioButtonManLFSR.Checked = true;
+		GroupBoxWrite2 manual = fsOut.groupBoxWrite3.groupBoxManLFSR;
+		manual.textBoxHEX.Text = "01";
+		manual.TextBoxHEX_KeyPress(manual.textBoxHEX, new KeyPressEventArgs('\r'));
+		Assert.True(Gui.Pump(() => form.tabControlWrite.PwSBCregsWrite.GetIndexRegister(20) == 0x7F));		//~SwapBits(0x01), at the next refresh
+
+		fsOut.panelWrite.buttonSend.PerformClick();
+		Assert.Contains("Sent     Write cmd   Fail Safe OUT 0xd27f", form.panelEdit.textBoxEdit.Text);
+		Gui.Stop(form);
+	}
+
+	[Fact]
 	public void SeedTypedOnTheLfsrTabShowsInItsBitsAndIsSent()
 	{
 		FormMain form = Gui.StartKit("KIT3390xxEEVB");

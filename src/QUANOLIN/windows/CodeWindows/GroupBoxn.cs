@@ -572,19 +572,23 @@ internal class GroupBoxWrite3 : GroupBox
         if (radioButtonCurrLFSR.Checked == valid)
         {
             num = PwSBCregsRead.GetIndexRegister(Convert.ToByte("1D", 16));
-
-            if (tabreg == 19)
-            {
-                value = (byte)~num;
-            }
-            if (tabreg == 20)
-            {
-                value = PwSBCregsWrite.SwapBits(num);
-                value = (byte)~value;
-            }
-
-            PwSBCregsWrite.SetIndexRegister((byte)tabreg, value);
         }
+        else
+        {
+            num = PwSBCregsWrite.GetIndexRegister(Convert.ToByte("12", 16));
+        }
+
+        if (tabreg == 19)
+        {
+            value = (byte)~num;
+        }
+        if (tabreg == 20)
+        {
+            value = PwSBCregsWrite.SwapBits(num);
+            value = (byte)~value;
+        }
+
+        PwSBCregsWrite.SetIndexRegister((byte)tabreg, value);
 
         for (i=0; i < 8; i++)
 		{
