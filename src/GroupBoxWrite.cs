@@ -1517,17 +1517,17 @@ class GroupBoxWrite : GroupBox
 	    case 3:
 		mask = 0x10; break;
 	    case 4:
-		mask = 0x00; break;
+		mask = 0x10; break;
 	    case 5:
-		mask = 0x00; break;
+		mask = 0x10; break;
 	    case 6:
-		mask = 0x00; break;
+		mask = 0x02; break;
 	    case 7:
-		mask = 0x00; break;
+		mask = 0x02; break;
 	    case 8:
-		mask = 0x00; break;
+		mask = 0x01; break;
 	    case 9:
-		mask = 0x00; break;
+		mask = 0x01; break;
 	    case 10:
 		mask = 0x40; break;
 	    case 11:

@@ -66,6 +66,8 @@ public class EEVBTests
 		TabPageWrite page = form.tabControlWrite.tabPagesWrite[0];		//INIT_Vreg1
 		form.tabControlWrite.SelectedTab = page;
 		page.groupBoxesWrite[0].radioButtons[1].Checked = true;		//IpFF_DIS: DISABLED
+		page.groupBoxesWrite[2].radioButtons[1].Checked = true;		//second Vcore resistor string: monitoring enabled, 0x10
+		page.groupBoxesWrite[2].radioButtons[0].Checked = true;		//no monitoring clears it again
 		Assert.True(Gui.Pump(() => Gui.Green(page.panelWrite.labelBits[5])));
 
 		page.panelWrite.buttonSend.PerformClick();
