@@ -96,6 +96,10 @@ public class EEVBTests
 		Assert.Equal("1100101100001100", box.textBoxBIN.Text);
 		Assert.Contains("Sent     Write cmd   INIT_FSSM2 0xcb0c", form.panelEdit.textBoxEdit.Text);
 		Assert.Equal(0x0C, Gui.ReadRegister(form, 27));
+
+		box.textBoxHEX.Text = "CB0G";		//a wrong low digit refuses the whole value
+		Gui.CloseNextMessageBox();
+		Assert.Equal(0u, box.GetHexTextInDec());
 		Gui.Stop(form);
 	}
 

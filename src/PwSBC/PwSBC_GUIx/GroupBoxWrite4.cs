@@ -179,7 +179,7 @@ class GroupBoxWrite4 : GroupBox
                     default:
                         result = 0;
                         MessageBox.Show("Please use hexadecimal numbers only!");
-                        break;
+                        return result;
                 }
             }
         }
@@ -326,7 +326,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[2])
@@ -388,7 +388,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[1])
@@ -450,7 +450,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[0])
@@ -579,7 +579,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[1])
@@ -641,7 +641,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[0])
@@ -770,7 +770,7 @@ class GroupBoxWrite4 : GroupBox
                         default:
                             outInt = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[0])
@@ -902,6 +902,7 @@ class GroupBoxWrite4 : GroupBox
                             break;
                     }
                 }
+                hexConverted:
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxDEC.Text = outInt.ToString();
                 textBoxBIN.Text = Convert.ToString(outInt, 2);
