@@ -177,6 +177,12 @@ public class EEVBTests
 
 		page.panelWrite.buttonSend.PerformClick();
 		Assert.Equal(0x5A, Gui.ReadRegister(form, 29));
+
+		page.groupBoxWrite2.textBoxHEX.Text = "5G";		//a wrong low digit keeps nothing of the high one
+		Gui.CloseNextMessageBox();
+		page.groupBoxWrite2.TextBoxHEX_KeyPress(page.groupBoxWrite2.textBoxHEX, new KeyPressEventArgs('\r'));
+		Assert.Equal("0", page.groupBoxWrite2.textBoxDEC.Text);
+		Assert.Equal(0, form.tabControlWrite.PwSBCregsWrite.GetIndexRegister(0x12));
 		Gui.Stop(form);
 	}
 

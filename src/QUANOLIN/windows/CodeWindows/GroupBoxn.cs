@@ -234,7 +234,7 @@ internal class GroupBoxWrite2 : GroupBox
                         default:
                             num = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
-                            break;
+                            goto hexConverted;
                     }
 
                     switch (textBoxHEX.Text[0] - '0')
@@ -389,6 +389,7 @@ internal class GroupBoxWrite2 : GroupBox
                     }
                 }
 
+                hexConverted:
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxDEC.Text = String.Format("{0:0}", num);
                 textBoxBIN.Text = Convert.ToString(num, 2);
