@@ -49,23 +49,23 @@ class TabControlRead : TabControl
         
         if(comInterface.interfaceType == COM.INTERFACE_TYPE_ETIS_RK)
         {
-            if (!tabPageVoltages.Enabled) { tabPageVoltages.Enabled = true; tabPageVoltages.Visible = true; }
+            if (!tabPageVoltages.Enabled) { tabPageVoltages.Enabled = true; TabPages.Add(tabPageVoltages); }
             tabPageVoltages.RefreshTabPageReadVoltages();
         }
         else
         {
-            tabPageVoltages.Visible = false;
+            TabPages.Remove(tabPageVoltages);
             tabPageVoltages.Enabled = false;
         }
         
         if (comInterface.interfaceType == COM.INTERFACE_TYPE_ETIS_RK && GUIconf.GetDevelopperMode() == GUIconfig.DEVELOPER_MODE_ON)
         {
-            if (!tabPageDebug.Enabled) {tabPageDebug.Enabled = true; tabPageDebug.Visible = true; }
+            if (!tabPageDebug.Enabled) {tabPageDebug.Enabled = true; TabPages.Add(tabPageDebug); }
             tabPageDebug.RefreshTabPageDebug();
         }
         else
         {
-            tabPageDebug.Visible = false;
+            TabPages.Remove(tabPageDebug);
             tabPageDebug.Enabled = false;
         }
     }
