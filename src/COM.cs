@@ -69,7 +69,7 @@ internal class COM
 			{
 				if (comFTDI.Configure())
 				{
-					interfaceType = 2;
+					interfaceType = INTERFACE_TYPE_ETIS_RK;
 					detected = true;
 					backgroundWorkerFTDI = new BackgroundWorker();
 					backgroundWorkerFTDI.WorkerReportsProgress = true;

@@ -80,7 +80,7 @@ class GroupBoxWriteSpecial2 : GroupBox
 	
 	public void SendFramesButton_Click(System.Object sender, System.EventArgs e)
 	{
-		if (comInterface.interfaceType == 2)	//only for eEVB
+		if (comInterface.interfaceType == COM.INTERFACE_TYPE_ETIS_RK)	//only for eEVB
 		{
 		if (EEVBconf.GetSendFrames() == 0)
 		{
@@ -99,7 +99,7 @@ class GroupBoxWriteSpecial2 : GroupBox
 	
 	public void SendFramesOnceButton_Click(System.Object sender, System.EventArgs e)
 	{
-		if (comInterface.interfaceType == 2)	//only for eEVB
+		if (comInterface.interfaceType == COM.INTERFACE_TYPE_ETIS_RK)	//only for eEVB
 		{
 		comInterface.SendCmdID(0x01, 0xc1);	//Send only once
 		}

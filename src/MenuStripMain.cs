@@ -176,7 +176,7 @@ class MenuStripMain 	: MenuStrip
 	{
 		if (developToolStripMenuItem.Checked)
 		{
-			GUIconf.SetDevelopperMode(1);		//enable DEVELOPER mode
+			GUIconf.SetDevelopperMode(GUIconfig.DEVELOPER_MODE_ON);		//enable DEVELOPER mode
 		}
 		else
 		{

@@ -98,7 +98,7 @@ class PanelIntro : Panel
 			{
 			this.Visible = false;
 			this.Enabled = false;
-			interfaceType = 2;
+			interfaceType = COM.INTERFACE_TYPE_ETIS_RK;
 			tabControlRead.tabPageDebug.Enabled = true;
 			tabControlWrite.tabPageWriteInit.groupBoxEVB.Enabled = false;
 			tabControlWrite.tabPageWriteInit.groupBoxEEVB.EEVBconf = comInterface.EEVBconf;

@@ -103,7 +103,7 @@ class TabControlWrite 				: TabControl
 	public void TabControlWrite_Selected(System.Object sender, System.Windows.Forms.TabControlEventArgs e)
 	{
 		bool value = true;
-		if((this.SelectedTab == tabPageWriteWDanswer || this.SelectedTab == tabPageWriteFSout) && comInterface.interfaceType == 2)
+		if((this.SelectedTab == tabPageWriteWDanswer || this.SelectedTab == tabPageWriteFSout) && comInterface.interfaceType == COM.INTERFACE_TYPE_ETIS_RK)
 		{
 		//	Disable functions of WD config GUI	==> from now on WD answer check, greyed channel and adaptative WD is only done through special PwSBC dedicated tabs, not from the PwSBC config GUI
 		GUIconf.SetWDwindowDisabled(true);	//all functions now handled through these tabs dedicated to special functions
@@ -112,7 +112,7 @@ class TabControlWrite 				: TabControl
 		//	Send SPI command to PwSBC
 		address = 0x0C;	//ADDR_0X0C
 		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)address);	//command to mount
-		comInterface.SendCmdID((int)command,0xb0);
+		comInterface.SendCmdID((int)command,COM.READ_REGISTER_CMDID);
 		}
 		else
 		{
@@ -126,7 +126,7 @@ class TabControlWrite 				: TabControl
 		address = PwSBCregsWrite.GetIndexRegister(0x11);	//ADDR_0X11
 		//
 		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)address);
-		comInterface.SendCmdID((int)command,0xb0);
+		comInterface.SendCmdID((int)command,COM.READ_REGISTER_CMDID);
 		}
 		}
 	}
