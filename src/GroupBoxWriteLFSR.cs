@@ -138,8 +138,8 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxBIN.Text = Convert.ToString(num, 2);                
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
             }
             else
             {
@@ -394,8 +394,8 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxDEC.Text = String.Format("{0:0}", num);
                 textBoxBIN.Text = Convert.ToString(num, 2);
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
             }
             else
             {
@@ -434,8 +434,8 @@ internal class GroupBoxWrite2 : GroupBox
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
                 textBoxDEC.Text = Convert.ToString(num);
 
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("12", 16), (byte)num);
-                PwSBCregsWrite.SetIndexRegister(Convert.ToByte("13", 16), (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
             }
             else
             {
@@ -455,7 +455,7 @@ internal class GroupBoxWrite2 : GroupBox
         {
             UInt32 cmd = 0;
             
-            cmd = PwSBCregsWrite.CreateCmdRead(Convert.ToByte("27", 16)); 
+            cmd = PwSBCregsWrite.CreateCmdRead(0x27); 
             comInterface.SendCmd(cmd);
             comInterface.SendCmdID((Int32)cmd, 0xB1);
         }
@@ -467,7 +467,7 @@ internal class GroupBoxWrite2 : GroupBox
 
         if (buttEnabled == true) // Refresh only when buttEnabled == true
         {
-            num = PwSBCregsRead.GetIndexRegister(Convert.ToByte("1D", 16));
+            num = PwSBCregsRead.GetIndexRegister(0x1D);
             textBoxDEC.Text =  Convert.ToString(num);
             textBoxHEX.Text = Convert.ToString(num, 16); 
 			textBoxBIN.Text = Convert.ToString(num, 2);
@@ -511,7 +511,7 @@ internal class GroupBoxWrite3 : GroupBox
             for (int i=0; i < 8; i++)
 		    {
 				int labelLocation;
-				labelLocation = (int)((7-i)*50 + 15);				
+				labelLocation = (7-i)*50 + 15;				
 				labelBits[i] = new Label();
 				labelBits[i].BorderStyle = BorderStyle.FixedSingle;
 				labelBits[i].Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((Byte)(0)));
@@ -572,11 +572,11 @@ internal class GroupBoxWrite3 : GroupBox
 
         if (radioButtonCurrLFSR.Checked == valid)
         {
-            num = PwSBCregsRead.GetIndexRegister(Convert.ToByte("1D", 16));
+            num = PwSBCregsRead.GetIndexRegister(0x1D);
         }
         else
         {
-            num = PwSBCregsWrite.GetIndexRegister(Convert.ToByte("12", 16));
+            num = PwSBCregsWrite.GetIndexRegister(0x12);
         }
 
         if (tabreg == 19)
@@ -595,7 +595,7 @@ internal class GroupBoxWrite3 : GroupBox
 		{
             if (((tabreg == 19) || (tabreg == 20)) && (radioButtonCurrLFSR.Checked == valid))
             {
-                if (PwSBCregsRead.GetIndexBit(Convert.ToByte("1D", 16), (byte)i) == 1)
+                if (PwSBCregsRead.GetIndexBit(0x1D, (byte)i) == 1)
                 {
                     labelBits[i].BackColor = Color.ForestGreen;
                 }

@@ -40,7 +40,7 @@ internal class PanelRead : Panel
             panelX = (7 - nbLabel) * 50 + 15;
 
             int nameRegister;                                
-            nameRegister = (int)(this.nbTabPage * 7 * 8 + this.nbPanel * 8 + (7 - nbLabel));
+            nameRegister = this.nbTabPage * 7 * 8 + this.nbPanel * 8 + (7 - nbLabel);
             string bitName = ConvertNbToName(nameRegister);
             
             if (bitName == "end") break;

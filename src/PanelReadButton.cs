@@ -104,7 +104,7 @@ internal class PanelReadButton : Panel
     {
         byte nbRegister;
 
-        int nbRegInt = (int)nbReg;
+        int nbRegInt = nbReg;
         nbRegInt = nbRegInt - 1;
         
         switch (nbRegInt)

@@ -14,23 +14,22 @@ class PanelStatus : Panel
 		//
 		string sBitName = null;
 		int i=0;
-		int temp = 0;
+		int coordX = 0;
 		int nb = 0;
 		//
-		temp = 0;
+		coordX = 0;
 		nb = 0;
 		labelBits = new Label [8];	//8		
 		for (i=0; i<8; i++)			//8
 		{
 			nb = 7-i;
-			temp = 7-i;
-			temp = temp*50+15;
+			coordX = (7-i)*50+15;
 			sBitName = ConvertNbToName(nb);
 			if (sBitName == "end")	break;
 			labelBits[i] = new Label();
 			labelBits[i].BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			labelBits[i].Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0))); 
-			labelBits[i].Location = new Point(temp,35);
+			labelBits[i].Location = new Point(coordX,35);
 			labelBits[i].Size = new Size(50,40);
 			labelBits[i].TabIndex = 94;
 			labelBits[i].Text = sBitName;

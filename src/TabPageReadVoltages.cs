@@ -75,7 +75,7 @@ internal class TabPageReadVoltages : TabPage
 	{
 		for (byte i = 0; i < 8; i++)
 		{
-			labelParameters[i].Text = Convert.ToString(Math.Round((double)EEVBconf.GetVoltage(i), 1));
+			labelParameters[i].Text = Convert.ToString(Math.Round(EEVBconf.GetVoltage(i), 1));
 		}
 	}
 }

@@ -20,8 +20,6 @@ class TabPageWrite : TabPage
         int y;
         byte nbGB;
         byte type;
-        int def;
-        int x2;
         byte x;
 
         Image img = null;
@@ -55,9 +53,7 @@ class TabPageWrite : TabPage
                     if (GetVisibilityOfGroupBoxes(nbTabPage, x) == 0)
                     {
                         groupBoxesWrite[x].Location = new Point(8, y);
-                        def = type;
-                        def = def - 2;
-                        switch (def)
+                        switch (type - 2)
                         {
                             case 0:
                                 {
@@ -128,9 +124,7 @@ class TabPageWrite : TabPage
                         }
 
                         groupBoxesWrite[x].Size = new Size(473, positionY);
-                        x2 = type;
-                        x2 -= 2;
-                        switch (x2)
+                        switch (type - 2)
                         {
                             case 0:
                                 {
