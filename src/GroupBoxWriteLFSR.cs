@@ -163,72 +163,72 @@ internal class GroupBoxWrite2 : GroupBox
             {
                 if (textBoxHEX.Text.Length == 2)
                 {
-                    switch(textBoxHEX.Text[1] - '0')
+                    switch (textBoxHEX.Text[1])
                     {
-                        case 0:
+                        case '0':
                             num = 0;
                             break;
-                        case 1:
+                        case '1':
                             num = 1;
                             break;
-                        case 2:
+                        case '2':
                             num = 2;
                             break;
-                        case 3:
+                        case '3':
                             num = 3;
                             break;
-                        case 4:
+                        case '4':
                             num = 4;
                             break;
-                        case 5:
+                        case '5':
                             num = 5;
                             break;
-                        case 6:
+                        case '6':
                             num = 6;
                             break;
-                        case 7:
+                        case '7':
                             num = 7;
                             break;
-                        case 8:
+                        case '8':
                             num = 8;
                             break;
-                        case 9:
+                        case '9':
                             num = 9;
                             break;
-                        case 17:
+                        case 'A':
                             num = 10;
                             break;
-                        case 18:
+                        case 'B':
                             num = 11;
                             break;
-                        case 19:
+                        case 'C':
                             num = 12;
                             break;
-                        case 20:
+                        case 'D':
                             num = 13;
                             break;
-                        case 21:
+                        case 'E':
                             num = 14;
                             break;
-                        case 22:
+                        case 'F':
                             num = 15;
                             break;
-                        case 49:
+                        case 'a':
                             num = 10;
                             break;
-                        case 50:
+                        case 'b':
                             num = 11;
                             break;
-                        case 51:
+                        case 'c':
                             num = 12;
                             break;
-                        case 52:
+                        case 'd':
                             num = 13;
                             break;
-                        case 53:
+                        case 'e':
                             num = 14;
                             break;
-                        case 54:
+                        case 'f':
                             num = 15;
                             break;
                         default:
@@ -237,72 +237,72 @@ internal class GroupBoxWrite2 : GroupBox
                             goto hexConverted;
                     }
 
-                    switch (textBoxHEX.Text[0] - '0')
+                    switch (textBoxHEX.Text[0])
                     {
-                        case 0:
+                        case '0':
                             num = num + 0 * 16;
                             break;
-                        case 1:
+                        case '1':
                             num = num + 1 * 16;
                             break;
-                        case 2:
+                        case '2':
                             num = num + 2 * 16;
                             break;
-                        case 3:
+                        case '3':
                             num = num + 3 * 16;
                             break;
-                        case 4:
+                        case '4':
                             num = num + 4 * 16;
                             break;
-                        case 5:
+                        case '5':
                             num = num + 5 * 16;
                             break;
-                        case 6:
+                        case '6':
                             num = num + 6 * 16;
                             break;
-                        case 7:
+                        case '7':
                             num = num + 7 * 16;
                             break;
-                        case 8:
+                        case '8':
                             num = num + 8 * 16;
                             break;
-                        case 9:
+                        case '9':
                             num = num + 9 * 16;
                             break;
-                        case 17:
+                        case 'A':
                             num = num + 10 * 16;
                             break;
-                        case 18:
+                        case 'B':
                             num = num + 11 * 16;
                             break;
-                        case 19:
+                        case 'C':
                             num = num + 12 * 16;
                             break;
-                        case 20:
+                        case 'D':
                             num = num + 13 * 16;
                             break;
-                        case 21:
+                        case 'E':
                             num = num + 14 * 16;
                             break;
-                        case 22:
+                        case 'F':
                             num = num + 15 * 16;
                             break;
-                        case 49:
+                        case 'a':
                             num = num + 10 * 16;
                             break;
-                        case 50:
+                        case 'b':
                             num = num + 11 * 16;
                             break;
-                        case 51:
+                        case 'c':
                             num = num + 12 * 16;
                             break;
-                        case 52:
+                        case 'd':
                             num = num + 13 * 16;
                             break;
-                        case 53:
+                        case 'e':
                             num = num + 14 * 16;
                             break;
-                        case 54:
+                        case 'f':
                             num = num + 15 * 16;
                             break;
                         default:
@@ -314,72 +314,72 @@ internal class GroupBoxWrite2 : GroupBox
                 
                 if (textBoxHEX.Text.Length == 1)
                 {
-                    switch (textBoxHEX.Text[0] - '0')
+                    switch (textBoxHEX.Text[0])
                     {
-                        case 0:
+                        case '0':
                             num = 0;
                             break;
-                        case 1:
+                        case '1':
                             num = 1;
                             break;
-                        case 2:
+                        case '2':
                             num = 2;
                             break;
-                        case 3:
+                        case '3':
                             num = 3;
                             break;
-                        case 4:
+                        case '4':
                             num = 4;
                             break;
-                        case 5:
+                        case '5':
                             num = 5;
                             break;
-                        case 6:
+                        case '6':
                             num = 6;
                             break;
-                        case 7:
+                        case '7':
                             num = 7;
                             break;
-                        case 8:
+                        case '8':
                             num = 8;
                             break;
-                        case 9:
+                        case '9':
                             num = 9;
                             break;
-                        case 17:
+                        case 'A':
                             num = 10;
                             break;
-                        case 18:
+                        case 'B':
                             num = 11;
                             break;
-                        case 19:
+                        case 'C':
                             num = 12;
                             break;
-                        case 20:
+                        case 'D':
                             num = 13;
                             break;
-                        case 21:
+                        case 'E':
                             num = 14;
                             break;
-                        case 22:
+                        case 'F':
                             num = 15;
                             break;
-                        case 49:
+                        case 'a':
                             num = 10;
                             break;
-                        case 50:
+                        case 'b':
                             num = 11;
                             break;
-                        case 51:
+                        case 'c':
                             num = 12;
                             break;
-                        case 52:
+                        case 'd':
                             num = 13;
                             break;
-                        case 53:
+                        case 'e':
                             num = 14;
                             break;
-                        case 54:
+                        case 'f':
                             num = 15;
                             break;
                         default:
