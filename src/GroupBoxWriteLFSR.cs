@@ -88,7 +88,7 @@ internal class GroupBoxWrite2 : GroupBox
 	
     public void TextBoxDEC_KeyPress(object sender, KeyPressEventArgs e)
     {
-        int num = 0;
+        int lfsr = 0;
         Boolean decValid = false;
         
         // If press Enter key
@@ -132,19 +132,19 @@ internal class GroupBoxWrite2 : GroupBox
 
             if ((textBoxDEC.Text != "") && (decValid == true))
             {
-                num = Convert.ToInt32(textBoxDEC.Text);
-                textBoxHEX.Text = String.Format("{0:x2}", num);
-                textBoxHEX.Text = Convert.ToString(num, 16);
+                lfsr = Convert.ToInt32(textBoxDEC.Text);
+                textBoxHEX.Text = String.Format("{0:x2}", lfsr);
+                textBoxHEX.Text = Convert.ToString(lfsr, 16);
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
-                textBoxBIN.Text = Convert.ToString(num, 2);                
+                textBoxBIN.Text = Convert.ToString(lfsr, 2);                
 
-                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
-                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)lfsr);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~lfsr);
             }
             else
             {
                 MessageBox.Show("Please insert a valid decimal number!");
-                textBoxHEX.Text = String.Format("{0:00}", num);
+                textBoxHEX.Text = String.Format("{0:00}", lfsr);
                 textBoxBIN.Text = "00000000";
             }
         }
@@ -152,7 +152,7 @@ internal class GroupBoxWrite2 : GroupBox
     
 		public void TextBoxHEX_KeyPress(object sender, KeyPressEventArgs e)
     {
-        int num = 0;
+        int lfsr = 0;
 
         // If press Enter key
         if (e.KeyChar == 0x0D)
@@ -166,73 +166,73 @@ internal class GroupBoxWrite2 : GroupBox
                     switch (textBoxHEX.Text[1])
                     {
                         case '0':
-                            num = 0;
+                            lfsr = 0;
                             break;
                         case '1':
-                            num = 1;
+                            lfsr = 1;
                             break;
                         case '2':
-                            num = 2;
+                            lfsr = 2;
                             break;
                         case '3':
-                            num = 3;
+                            lfsr = 3;
                             break;
                         case '4':
-                            num = 4;
+                            lfsr = 4;
                             break;
                         case '5':
-                            num = 5;
+                            lfsr = 5;
                             break;
                         case '6':
-                            num = 6;
+                            lfsr = 6;
                             break;
                         case '7':
-                            num = 7;
+                            lfsr = 7;
                             break;
                         case '8':
-                            num = 8;
+                            lfsr = 8;
                             break;
                         case '9':
-                            num = 9;
+                            lfsr = 9;
                             break;
                         case 'A':
-                            num = 10;
+                            lfsr = 10;
                             break;
                         case 'B':
-                            num = 11;
+                            lfsr = 11;
                             break;
                         case 'C':
-                            num = 12;
+                            lfsr = 12;
                             break;
                         case 'D':
-                            num = 13;
+                            lfsr = 13;
                             break;
                         case 'E':
-                            num = 14;
+                            lfsr = 14;
                             break;
                         case 'F':
-                            num = 15;
+                            lfsr = 15;
                             break;
                         case 'a':
-                            num = 10;
+                            lfsr = 10;
                             break;
                         case 'b':
-                            num = 11;
+                            lfsr = 11;
                             break;
                         case 'c':
-                            num = 12;
+                            lfsr = 12;
                             break;
                         case 'd':
-                            num = 13;
+                            lfsr = 13;
                             break;
                         case 'e':
-                            num = 14;
+                            lfsr = 14;
                             break;
                         case 'f':
-                            num = 15;
+                            lfsr = 15;
                             break;
                         default:
-                            num = 0;
+                            lfsr = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
                             goto hexConverted;
                     }
@@ -240,73 +240,73 @@ internal class GroupBoxWrite2 : GroupBox
                     switch (textBoxHEX.Text[0])
                     {
                         case '0':
-                            num = num + 0 * 16;
+                            lfsr = lfsr + 0 * 16;
                             break;
                         case '1':
-                            num = num + 1 * 16;
+                            lfsr = lfsr + 1 * 16;
                             break;
                         case '2':
-                            num = num + 2 * 16;
+                            lfsr = lfsr + 2 * 16;
                             break;
                         case '3':
-                            num = num + 3 * 16;
+                            lfsr = lfsr + 3 * 16;
                             break;
                         case '4':
-                            num = num + 4 * 16;
+                            lfsr = lfsr + 4 * 16;
                             break;
                         case '5':
-                            num = num + 5 * 16;
+                            lfsr = lfsr + 5 * 16;
                             break;
                         case '6':
-                            num = num + 6 * 16;
+                            lfsr = lfsr + 6 * 16;
                             break;
                         case '7':
-                            num = num + 7 * 16;
+                            lfsr = lfsr + 7 * 16;
                             break;
                         case '8':
-                            num = num + 8 * 16;
+                            lfsr = lfsr + 8 * 16;
                             break;
                         case '9':
-                            num = num + 9 * 16;
+                            lfsr = lfsr + 9 * 16;
                             break;
                         case 'A':
-                            num = num + 10 * 16;
+                            lfsr = lfsr + 10 * 16;
                             break;
                         case 'B':
-                            num = num + 11 * 16;
+                            lfsr = lfsr + 11 * 16;
                             break;
                         case 'C':
-                            num = num + 12 * 16;
+                            lfsr = lfsr + 12 * 16;
                             break;
                         case 'D':
-                            num = num + 13 * 16;
+                            lfsr = lfsr + 13 * 16;
                             break;
                         case 'E':
-                            num = num + 14 * 16;
+                            lfsr = lfsr + 14 * 16;
                             break;
                         case 'F':
-                            num = num + 15 * 16;
+                            lfsr = lfsr + 15 * 16;
                             break;
                         case 'a':
-                            num = num + 10 * 16;
+                            lfsr = lfsr + 10 * 16;
                             break;
                         case 'b':
-                            num = num + 11 * 16;
+                            lfsr = lfsr + 11 * 16;
                             break;
                         case 'c':
-                            num = num + 12 * 16;
+                            lfsr = lfsr + 12 * 16;
                             break;
                         case 'd':
-                            num = num + 13 * 16;
+                            lfsr = lfsr + 13 * 16;
                             break;
                         case 'e':
-                            num = num + 14 * 16;
+                            lfsr = lfsr + 14 * 16;
                             break;
                         case 'f':
-                            num = num + 15 * 16;
+                            lfsr = lfsr + 15 * 16;
                             break;
                         default:
-                            num = 0;
+                            lfsr = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
                             break;
                     }
@@ -317,73 +317,73 @@ internal class GroupBoxWrite2 : GroupBox
                     switch (textBoxHEX.Text[0])
                     {
                         case '0':
-                            num = 0;
+                            lfsr = 0;
                             break;
                         case '1':
-                            num = 1;
+                            lfsr = 1;
                             break;
                         case '2':
-                            num = 2;
+                            lfsr = 2;
                             break;
                         case '3':
-                            num = 3;
+                            lfsr = 3;
                             break;
                         case '4':
-                            num = 4;
+                            lfsr = 4;
                             break;
                         case '5':
-                            num = 5;
+                            lfsr = 5;
                             break;
                         case '6':
-                            num = 6;
+                            lfsr = 6;
                             break;
                         case '7':
-                            num = 7;
+                            lfsr = 7;
                             break;
                         case '8':
-                            num = 8;
+                            lfsr = 8;
                             break;
                         case '9':
-                            num = 9;
+                            lfsr = 9;
                             break;
                         case 'A':
-                            num = 10;
+                            lfsr = 10;
                             break;
                         case 'B':
-                            num = 11;
+                            lfsr = 11;
                             break;
                         case 'C':
-                            num = 12;
+                            lfsr = 12;
                             break;
                         case 'D':
-                            num = 13;
+                            lfsr = 13;
                             break;
                         case 'E':
-                            num = 14;
+                            lfsr = 14;
                             break;
                         case 'F':
-                            num = 15;
+                            lfsr = 15;
                             break;
                         case 'a':
-                            num = 10;
+                            lfsr = 10;
                             break;
                         case 'b':
-                            num = 11;
+                            lfsr = 11;
                             break;
                         case 'c':
-                            num = 12;
+                            lfsr = 12;
                             break;
                         case 'd':
-                            num = 13;
+                            lfsr = 13;
                             break;
                         case 'e':
-                            num = 14;
+                            lfsr = 14;
                             break;
                         case 'f':
-                            num = 15;
+                            lfsr = 15;
                             break;
                         default:
-                            num = 0;
+                            lfsr = 0;
                             MessageBox.Show("Please use hexadecimal numbers only!");
                             break;
                     }
@@ -391,16 +391,16 @@ internal class GroupBoxWrite2 : GroupBox
 
                 hexConverted:
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
-                textBoxDEC.Text = String.Format("{0:0}", num);
-                textBoxBIN.Text = Convert.ToString(num, 2);
+                textBoxDEC.Text = String.Format("{0:0}", lfsr);
+                textBoxBIN.Text = Convert.ToString(lfsr, 2);
 
-                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
-                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)lfsr);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~lfsr);
             }
             else
             {
                 MessageBox.Show("Please insert a valid hexadecimal number!");
-                textBoxDEC.Text = String.Format("{0:0}", num);
+                textBoxDEC.Text = String.Format("{0:0}", lfsr);
                 textBoxBIN.Text = "00000000";
             }
         }
@@ -408,7 +408,7 @@ internal class GroupBoxWrite2 : GroupBox
     
     public void TextBoxBIN_KeyPress(object sender, KeyPressEventArgs e)
     {
-        int num = 0;
+        int lfsr = 0;
 
         // If press Enter key
         if (e.KeyChar == 0x0D)
@@ -421,25 +421,25 @@ internal class GroupBoxWrite2 : GroupBox
                 {
                     if (textBoxBIN.Text[i] == '1')
                     {
-                        num += 1 << (textBoxBIN.Text.Length - 1 - i);
+                        lfsr += 1 << (textBoxBIN.Text.Length - 1 - i);
                     }
                     else if (textBoxBIN.Text[i] != '0')
                     {
-                        num = 0;
+                        lfsr = 0;
                         MessageBox.Show("Please insert a valid binary number!");
                         break;
                     }
                 }
-                textBoxHEX.Text = Convert.ToString(num, 16);
+                textBoxHEX.Text = Convert.ToString(lfsr, 16);
                 textBoxHEX.Text = textBoxHEX.Text.ToUpper();
-                textBoxDEC.Text = Convert.ToString(num);
+                textBoxDEC.Text = Convert.ToString(lfsr);
 
-                PwSBCregsWrite.SetIndexRegister(0x12, (byte)num);
-                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~num);
+                PwSBCregsWrite.SetIndexRegister(0x12, (byte)lfsr);
+                PwSBCregsWrite.SetIndexRegister(0x13, (byte)~lfsr);
             }
             else
             {
-                textBoxHEX.Text = String.Format("{0:00}", num);
+                textBoxHEX.Text = String.Format("{0:00}", lfsr);
                 textBoxDEC.Text = "0";
             }
         }
@@ -463,14 +463,14 @@ internal class GroupBoxWrite2 : GroupBox
     
     public void RefreshGroupBox()
     {
-        byte num = 0;
+        byte lfsr = 0;
 
         if (buttEnabled == true) // Refresh only when buttEnabled == true
         {
-            num = PwSBCregsRead.GetIndexRegister(0x1D);
-            textBoxDEC.Text =  Convert.ToString(num);
-            textBoxHEX.Text = Convert.ToString(num, 16); 
-			textBoxBIN.Text = Convert.ToString(num, 2);
+            lfsr = PwSBCregsRead.GetIndexRegister(0x1D);
+            textBoxDEC.Text =  Convert.ToString(lfsr);
+            textBoxHEX.Text = Convert.ToString(lfsr, 16); 
+			textBoxBIN.Text = Convert.ToString(lfsr, 2);
 		 }
 
 	 }	
@@ -567,25 +567,25 @@ internal class GroupBoxWrite3 : GroupBox
 
         byte value;
 
-        byte num = 0;
+        byte lfsr = 0;
         value = 0;
 
         if (radioButtonCurrLFSR.Checked == valid)
         {
-            num = PwSBCregsRead.GetIndexRegister(0x1D);
+            lfsr = PwSBCregsRead.GetIndexRegister(0x1D);
         }
         else
         {
-            num = PwSBCregsWrite.GetIndexRegister(0x12);
+            lfsr = PwSBCregsWrite.GetIndexRegister(0x12);
         }
 
         if (tabreg == 19)
         {
-            value = (byte)~num;
+            value = (byte)~lfsr;
         }
         if (tabreg == 20)
         {
-            value = PwSBCregsWrite.SwapBits(num);
+            value = PwSBCregsWrite.SwapBits(lfsr);
             value = (byte)~value;
         }
 
