@@ -110,10 +110,10 @@ internal class COM
 				return;
 			}
 
-			byte address = (byte)((cmd & 32256u) >> 9);
+			byte address = (byte)((cmd & 0x7E00u) >> 9);
 			string hex = Convert.ToString((int)cmd, 16).PadLeft(4, '0');
 			string binary = Convert.ToString((int)cmd, 2).PadLeft(16, '0');
-			if ((cmd & 32768u) > 0u)
+			if ((cmd & 0x8000u) > 0u)
 			{
 				panelEdit.DisplayText("Sent     Write cmd   " + PwSBCregsRead.GetCmdName(cmd) + " 0x" + hex + "   0b" + binary + Environment.NewLine);
 			}
@@ -130,7 +130,7 @@ internal class COM
 			binary = Convert.ToString(received, 2).PadLeft(16, '0');
 			panelEdit.DisplayText("Rec.                 " + PwSBCregsRead.GetCmdName(cmd) + " 0x" + hex + "   0b" + binary + Environment.NewLine);
 
-			byte statusByte = (byte)((received & 65280) >> 8);
+			byte statusByte = (byte)((received & 0xFF00) >> 8);
 			PwSBCregsRead.SetIndexRegister(0, statusByte);
 		}
 		else
@@ -246,7 +246,7 @@ internal class COM
 				case 0:
 					if (PwSBCregsRead.GetIndexFrame(1) == 11 && PwSBCregsRead.GetIndexFrame(2) == 12 && PwSBCregsRead.GetIndexFrame(3) == 13 && PwSBCregsRead.GetIndexFrame(4) == 14)
 					{
-						SendCmdID(16909060, 178);
+						SendCmdID(0x01020304, 178);
 					}
 					break;
 				case 1:
