@@ -16,7 +16,7 @@ class GroupBoxWrite : GroupBox
     public void radioButtonX_CheckedChanged(Object sender, EventArgs e)
     {
         int checkedRadioButton;
-        byte register_value,shifted_value;
+        byte nbRegister,shifted_value;
         byte mask;
         byte valueRegister;
         byte valueMasked;
@@ -31,14 +31,14 @@ class GroupBoxWrite : GroupBox
             checkedRadioButton = (int)radioButtonBuf.Tag;
 
             //We set the value of the register/mask
-            register_value = ConvertNbRadioButtonToRegister((byte)checkedRadioButton);
-            valueRegister = PwSBCregsWrite.GetIndexRegister(register_value);
+            nbRegister = ConvertNbRadioButtonToRegister((byte)checkedRadioButton);
+            valueRegister = PwSBCregsWrite.GetIndexRegister(nbRegister);
             mask = ConvertNbRadioButtonToMask((byte)checkedRadioButton);
             shifted_value = ConvertNbRadioButtonToValue((byte)checkedRadioButton);
 
             valueMasked = (byte)((valueRegister & ~mask) | shifted_value);
-            PwSBCregsWrite.SetIndexRegister(register_value, valueMasked);
-            PwSBCregsWrite.ConvertToCmd(register_value);
+            PwSBCregsWrite.SetIndexRegister(nbRegister, valueMasked);
+            PwSBCregsWrite.ConvertToCmd(nbRegister);
         }
     }
 

@@ -188,10 +188,10 @@ class MenuStripMain 	: MenuStrip
 	
 	public void AboutToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
 	{
-		const string message = "Help/hand_written/about.html";
+		const string helpPage = "Help/hand_written/about.html";
 		try 
 		{
-         Process.Start(message);
+         Process.Start(helpPage);
 		}
 		catch (Win32Exception w32ex) 
 		{
@@ -205,10 +205,10 @@ class MenuStripMain 	: MenuStrip
 	
 	public void TopicsToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
 	{ 
-		const string message = "Help/index.htm";
+		const string helpPage = "Help/index.htm";
 		try 
 		{
-         Process.Start(message);
+         Process.Start(helpPage);
 		}
 		catch (Win32Exception w32ex) 
 		{

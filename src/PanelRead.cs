@@ -39,9 +39,9 @@ internal class PanelRead : Panel
         {
             panelX = (7 - nbLabel) * 50 + 15;
 
-            int nameRegister;                                
-            nameRegister = this.nbTabPage * 7 * 8 + this.nbPanel * 8 + (7 - nbLabel);
-            string bitName = ConvertNbToName(nameRegister);
+            int nbBit;                                
+            nbBit = this.nbTabPage * 7 * 8 + this.nbPanel * 8 + (7 - nbLabel);
+            string bitName = ConvertNbToName(nbBit);
             
             if (bitName == "end") break;
 
@@ -482,15 +482,15 @@ internal class PanelRead : Panel
 
     public void RefreshPanelRead()
     {
-        int actualRegister; 
+        int actualBit; 
         byte nbReg = 0;
         nbReg = (byte)((this.nbTabPage * 7)+this.nbPanel + 1);
 
         for (int i = 0; i < 8; i++)
         {
-            actualRegister = PwSBCregsRead.GetIndexBit(nbReg, (byte)i);
+            actualBit = PwSBCregsRead.GetIndexBit(nbReg, (byte)i);
 
-            if (actualRegister == 1)
+            if (actualBit == 1)
             {
                 Color labelBitColor = Color.ForestGreen;
                 this.labelBits[i].BackColor = labelBitColor;             

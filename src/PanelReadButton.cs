@@ -102,58 +102,58 @@ internal class PanelReadButton : Panel
 
     public static byte ConvertNbReadRegisterToAddress(byte nbReg)
     {
-        byte nbRegister;
+        byte address;
 
         int nbRegInt = nbReg;
         nbRegInt = nbRegInt - 1;
         
         switch (nbRegInt)
         {
-            case 0: nbRegister = 0x01; break; //INIT_Vreg1
-            case 1: nbRegister = 0x02; break; //INIT_Vreg2
-            case 2: nbRegister = 0x03; break; //INIT_CAN_LIN
-            case 3: nbRegister = 0x04; break; //INIT_IO_WU1
-            case 4: nbRegister = 0x05; break; //INIT_IO_WU2
-            case 5: nbRegister = 0x06; break; //INIT_INT
+            case 0: address = 0x01; break; //INIT_Vreg1
+            case 1: address = 0x02; break; //INIT_Vreg2
+            case 2: address = 0x03; break; //INIT_CAN_LIN
+            case 3: address = 0x04; break; //INIT_IO_WU1
+            case 4: address = 0x05; break; //INIT_IO_WU2
+            case 5: address = 0x06; break; //INIT_INT
 
-            case 6: nbRegister = 0x08; break; //HW_Config
-            case 7: nbRegister = 0x09; break; //WU_source
-            case 8: nbRegister = 0x0B; break; //IO_input_state
-            case 9: nbRegister = 0x0C; break; //Status_Vreg1
-            case 10: nbRegister = 0x0D; break; //Status_Vreg2
+            case 6: address = 0x08; break; //HW_Config
+            case 7: address = 0x09; break; //WU_source
+            case 8: address = 0x0B; break; //IO_input_state
+            case 9: address = 0x0C; break; //Status_Vreg1
+            case 10: address = 0x0D; break; //Status_Vreg2
 
-            case 11: nbRegister = 0x0E; break; //Diag_Vreg1
-            case 12: nbRegister = 0x0F; break; //Diag_Vreg2
-            case 13: nbRegister = 0x10; break; //Diag_Vreg3
-            case 14: nbRegister = 0x11; break; //Diag_CAN
-            case 15: nbRegister = 0x12; break; //Diag_CAN_LIN
-            case 16: nbRegister = 0x13; break; //Diag_SPI
+            case 11: address = 0x0E; break; //Diag_Vreg1
+            case 12: address = 0x0F; break; //Diag_Vreg2
+            case 13: address = 0x10; break; //Diag_Vreg3
+            case 14: address = 0x11; break; //Diag_CAN
+            case 15: address = 0x12; break; //Diag_CAN_LIN
+            case 16: address = 0x13; break; //Diag_SPI
 
-            case 17: nbRegister = 0x15; break; //MODE
-            case 18: nbRegister = 0x16; break; //Vreg_mode
-            case 19: nbRegister = 0x17; break; //IO_OUT_AMUX
-            case 20: nbRegister = 0x18; break; //CAN_MODE
-            case 21: nbRegister = 0x19; break; //CAN_MODE_2
+            case 17: address = 0x15; break; //MODE
+            case 18: address = 0x16; break; //Vreg_mode
+            case 19: address = 0x17; break; //IO_OUT_AMUX
+            case 20: address = 0x18; break; //CAN_MODE
+            case 21: address = 0x19; break; //CAN_MODE_2
 
-            case 22: nbRegister = 0x21; break; //INIT_Supervisor1
-            case 23: nbRegister = 0x22; break; //INIT_Supervisor2
-            case 24: nbRegister = 0x23; break; //INIT_Supervisor3
-            case 25: nbRegister = 0x24; break; //INIT_FSSM1
-            case 26: nbRegister = 0x25; break; //INIT_FSSM2
+            case 22: address = 0x21; break; //INIT_Supervisor1
+            case 23: address = 0x22; break; //INIT_Supervisor2
+            case 24: address = 0x23; break; //INIT_Supervisor3
+            case 25: address = 0x24; break; //INIT_FSSM1
+            case 26: address = 0x25; break; //INIT_FSSM2
 
-            case 27: nbRegister = 0x26; break; //WD_window
-            case 28: nbRegister = 0x27; break; //WD_LFSR
-            case 29: nbRegister = 0x28; break; //WD_answer
-            case 30: nbRegister = 0x2C; break; //Diag_FS1
-            case 31: nbRegister = 0x2D; break; //WD_counter
-            case 32: nbRegister = 0x2E; break; //Diag_FS2
+            case 27: address = 0x26; break; //WD_window
+            case 28: address = 0x27; break; //WD_LFSR
+            case 29: address = 0x28; break; //WD_answer
+            case 30: address = 0x2C; break; //Diag_FS1
+            case 31: address = 0x2D; break; //WD_counter
+            case 32: address = 0x2E; break; //Diag_FS2
 
             default:
-                nbRegister = 0xff;
+                address = 0xff;
                 break;
         }
 
-        return nbRegister;
+        return address;
     }
 
 }//fin PanelReadButton

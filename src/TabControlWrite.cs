@@ -107,11 +107,11 @@ class TabControlWrite 				: TabControl
 		{
 		//	Disable functions of WD config GUI	==> from now on WD answer check, greyed channel and adaptative WD is only done through special PwSBC dedicated tabs, not from the PwSBC config GUI
 		GUIconf.SetWDwindowDisabled(true);	//all functions now handled through these tabs dedicated to special functions
-		uint address = 0;
+		uint wdWindow = 0;
 		uint command = 0;
 		//	Send SPI command to PwSBC
-		address = 0x0C;	//ADDR_0X0C
-		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)address);	//command to mount
+		wdWindow = 0x0C;	//ADDR_0X0C
+		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)wdWindow);	//command to mount
 		comInterface.SendCmdID((int)command,COM.READ_REGISTER_CMDID);
 		}
 		else
@@ -120,12 +120,12 @@ class TabControlWrite 				: TabControl
 		if (GUIconf.GetWDwindowDisabled() == value)
 		{
 		GUIconf.SetWDwindowDisabled(false);
-		uint address = 0;
+		uint wdWindow = 0;
 		uint command = 0;
 		//	Send SPI command to PwSBC
-		address = PwSBCregsWrite.GetIndexRegister(0x11);	//ADDR_0X11
+		wdWindow = PwSBCregsWrite.GetIndexRegister(0x11);	//ADDR_0X11
 		//
-		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)address);
+		command = PwSBCregsWrite.CreateCmdWrite(0x26,(byte)wdWindow);
 		comInterface.SendCmdID((int)command,COM.READ_REGISTER_CMDID);
 		}
 		}
